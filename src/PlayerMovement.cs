@@ -92,6 +92,10 @@ public class PlayerMovement : MonoBehaviour {
 			this.dir = transform.forward;
 	}
 
+	void FixedUpdate () {
+		InputListen ();
+	}
+
 		#region Up Down Left Right Movement using transform property
 		/// <summary>
 		/// Each held flag shifts the position by fixedDeltaTime units on that axis; prevLoc keeps
