@@ -26,9 +26,11 @@ public static class Program
 		Make("MenuPlayer", Vector3.zero, typeof(MenuPlayer));
 		Make("InstallEntry", Vector3.zero, typeof(ChekerForInstallEntry));
 		Make("Token", new Vector3(0, 0, 30), typeof(Collider));
-		var parent = Make("CanvInput", Vector3.zero).transform;
-		foreach (var (name, type) in new[] { ("Canvas", typeof(Transform)), ("btnShoot", typeof(Button)), ("Label", typeof(Text)) })
-			(parent = Make(name, Vector3.zero, type).transform).SetParent(parent);
+		var canvas = Make("Canvas", Vector3.zero).transform;
+		canvas.SetParent(Make("CanvInput", Vector3.zero).transform);
+		var button = Make("btnShoot", Vector3.zero, typeof(Button)).transform;
+		button.SetParent(canvas);
+		Make("Label", Vector3.zero, typeof(Text)).transform.SetParent(button);
 		var rings = new Ring[3];
 		for (int i = 0; i < 3; i++)
 			rings[i] = Make("Ring" + (i + 1), new Vector3(20, 0, 20 * (i + 1)), typeof(Ring), typeof(Collider)).GetComponent<Ring>();

@@ -105,11 +105,10 @@ namespace UnityEngine
 		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 	}
 
-	public struct Quaternion
+	public struct Quaternion(N.Quaternion q)
 	{
-		internal N.Quaternion q;
+		internal N.Quaternion q = q;
 		const float degree = MathF.PI / 180;
-		Quaternion(N.Quaternion q) => this.q = q;
 		public static Quaternion Euler(float x, float y, float z) => new(N.Quaternion.CreateFromYawPitchRoll(y * degree, x * degree, z * degree));
 		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 
