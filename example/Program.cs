@@ -52,6 +52,7 @@ public static class Program
 	{
 		var words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		var player = GameObject.Find("Player");
+		var button = GameObject.Find("btnShoot");
 		switch (words.FirstOrDefault())
 		{
 			case "axis":
@@ -63,7 +64,8 @@ public static class Program
 				player.SendMessage(words[1] + (words[0] == "press" ? "_true" : "_false"));
 				break;
 			case "fire":
-				player.SendMessage("Onclick_Fire");
+				if (button.GetComponent<Button>().interactable)
+					player.SendMessage("Onclick_Fire");
 				break;
 			case "enter":
 				GameObject.Find(words[1])?.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
@@ -74,7 +76,6 @@ public static class Program
 				break;
 		}
 		var craft = GameObject.Find("Craft").GetComponent<Rigidbody>();
-		var button = GameObject.Find("btnShoot");
 		return $"player {player.transform.position} facing {player.transform.forward} | camera {GameObject.Find("Camera").transform.position}"
 			+ $" | craft velocity {craft.velocity} spin {craft.angularVelocity} | menu {GameObject.Find("MenuPlayer").transform.position}"
 			+ $" | laser to {player.GetComponent<LineRenderer>().positions[1]} | btnShoot '{button.transform.GetComponentInChildren<Text>().text}'"
@@ -82,7 +83,7 @@ public static class Program
 			+ $" | rings left {GameObject.scene.Count(g => g.GetComponent<Ring>() != null)}";
 	}
 
-	// Update, then FixedUpdate, of every live script; then game time moves on and due Destroys happen.
+	// Update, then FixedUpdate, of every live script; then due Destroys happen.
 	static void Frame ()
 	{
 		foreach (var method in new[] { "Update", "FixedUpdate" })

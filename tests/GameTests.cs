@@ -91,7 +91,7 @@ public class GameTests
 	public void LaserRunsToTheTokenAndReportsTheHitOncePerContact ()
 	{
 		Assert.Contains("laser to (0.00, 0.00, 29.00)", Program.Run("frames 3"));
-		Assert.Equal(Find("Player").position, GameObject.Find("Player").GetComponent<LineRenderer>().positions[0]);
+		Assert.Equal(Find("Player").position, Find("Player").GetComponent<LineRenderer>().positions[0]);
 		Assert.Equal(2, output.ToString().Split("Target was hit!").Length);
 		Find("Token").position = new Vector3(0, 50, 30);
 		Program.Run("frames 1");
