@@ -83,7 +83,7 @@ public static class Program
 			+ $" | rings left {GameObject.scene.Count(g => g.GetComponent<Ring>() != null)}";
 	}
 
-	// Update, then FixedUpdate, of every live script; then due Destroys happen.
+	// Update, then FixedUpdate; then due Destroys.
 	static void Frame ()
 	{
 		foreach (var method in new[] { "Update", "FixedUpdate" })

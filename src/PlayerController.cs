@@ -22,7 +22,7 @@ public class PlayerController : MonoBehaviour
         rb.AddTorque(transform.up * horFactor);
         rb.AddTorque(transform.right * vertFactor);
 
-        // Not scaled by deltaTime, so thrust per second grows with frame rate.
-        rb.AddForce(transform.forward * 5);
+        // Scaled to the physics step, so thrust per second is the same at any frame rate.
+        rb.AddForce(transform.forward * (5 * Time.deltaTime / Time.fixedDeltaTime));
     }
 }

@@ -51,7 +51,7 @@ public class RayCast_Script : MonoBehaviour
         Debug.DrawRay(transform.position, fwd, Color.green);
         line.SetPosition(0, transform.position);
         // Uses the hit from the previous frame's raycast, since DrawForward runs before it.
-        line.SetPosition(1, hit.point);
+        line.SetPosition(1, hit.collider != null ? hit.point : transform.position + fwd);
     }
 
     public void Onclick_Fire()

@@ -21,6 +21,7 @@ public class Ring : MonoBehaviour
 	{
 		// Entries before ActiveRing is called do nothing.
 		if (ringActive == true) {
+			ringActive = false;
 			objectiveScript.NextRing ();
 			// Removal waits 5 seconds.
 			Destroy(gameObject ,5);

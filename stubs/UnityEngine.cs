@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only the members that src/ calls. No renderer, physics solver or sound.
+// Stand-in for the Unity engine: only the members that src/ calls.
 using System.Reflection;
 using N = System.Numerics;
 

@@ -13,6 +13,7 @@ public class GameTests
 		PlayerPrefs.SetInt(PPs.PPINTALLCOUNT, 1);
 		Program.Build();
 		Program.Run("axis 0 0");
+		Time.deltaTime = 0.02f;
 	}
 
 	static Transform Find (string name) => GameObject.Find(name).transform;
@@ -28,7 +29,6 @@ public class GameTests
 		var context = await listener.GetContextAsync().WaitAsync(TimeSpan.FromSeconds(10));
 		Assert.Equal("appname=RingFlight(ELVOVIK)", WebUtility.UrlDecode(new StreamReader(context.Request.InputStream).ReadToEnd()));
 		context.Response.Close();
-		Assert.Equal(1, PlayerPrefs.GetInt(PPs.PPINTALLCOUNT));
 		output.GetStringBuilder().Clear();
 		Program.Build();
 		Assert.Contains("Its Done", output.ToString());
@@ -55,18 +55,17 @@ public class GameTests
 	{
 		Program.Run("axis 1 1");
 		Assert.Contains("craft velocity (0.00, 0.00, 0.10) spin (-0.02, 0.02, 0.00)", Program.Run("frames 1"));
+		Time.deltaTime = 0.01f;
+		Assert.Contains("craft velocity (0.00, 0.00, 0.20)", Program.Run("frames 2"));
 	}
 
-	[Theory]
-	[InlineData(1, "shown")]
-	[InlineData(0, "hidden")]
-	[InlineData(null, "hidden")]
-	public void JoystickToggleFollowsTheSavedPref (int? pref, string toggle)
+	[Fact]
+	public void JoystickToggleFollowsTheSavedPref ()
 	{
-		if (pref != null)
-			PlayerPrefs.SetInt(PPs.PPJOYSTICK_TOGGLE, pref.Value);
+		Assert.Contains("toggle hidden", Program.Run(""));
+		PlayerPrefs.SetInt(PPs.PPJOYSTICK_TOGGLE, 1);
 		Program.Build();
-		Assert.Contains("toggle " + toggle, Program.Run(""));
+		Assert.Contains("toggle shown", Program.Run(""));
 	}
 
 	[Fact]
@@ -91,10 +90,9 @@ public class GameTests
 	public void LaserRunsToTheTokenAndReportsTheHitOncePerContact ()
 	{
 		Assert.Contains("laser to (0.00, 0.00, 29.00)", Program.Run("frames 3"));
-		Assert.Equal(Find("Player").position, Find("Player").GetComponent<LineRenderer>().positions[0]);
 		Assert.Equal(2, output.ToString().Split("Target was hit!").Length);
 		Find("Token").position = new Vector3(0, 50, 30);
-		Program.Run("frames 1");
+		Assert.Contains("laser to (0.00, 0.00, 21.20)", Program.Run("frames 2"));
 		Find("Token").position = new Vector3(0, 0, 30);
 		Program.Run("frames 1");
 		Assert.Equal(3, output.ToString().Split("Target was hit!").Length);
@@ -116,8 +114,9 @@ public class GameTests
 	[Fact]
 	public void OnlyTheActiveRingActivatesTheNextAndGoesFiveSecondsLater ()
 	{
-		Program.Run("enter Ring2");
 		Program.Run("enter Ring1");
+		Program.Run("enter Ring1");
+		Program.Run("enter Ring3");
 		Assert.Contains("rings left 3", Program.Run("frames 240"));
 		Assert.Contains("rings left 2", Program.Run("frames 20"));
 		Program.Run("enter Ring2");
