@@ -80,7 +80,6 @@ public class PlayerMovement : MonoBehaviour {
 	
 			float h = CrossPlatformInputManager.GetAxis("Horizontalj") ;
 			float v = -CrossPlatformInputManager.GetAxis("Verticalj");
-			Quaternion dir=Quaternion.Euler(v, 0f, h);
 
 			// The stick vector itself becomes the facing; its z is 0, so stick input turns the
 			// craft toward the world X/Y plane.
@@ -89,7 +88,7 @@ public class PlayerMovement : MonoBehaviour {
 			// Moves 15% of the way toward the target rotation each frame, so turning speed depends
 			// on frame rate.
 			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(dirmove), 0.15f);
-			this.dir = transform.forward;
+			dir = transform.forward;
 	}
 
 	void FixedUpdate () {

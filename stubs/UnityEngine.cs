@@ -77,7 +77,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public Quaternion rotation = Quaternion.Euler(0, 0, 0);
+		public Quaternion rotation = new(N.Quaternion.Identity);
 		internal List<Transform> children = new();
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 up => rotation * Vector3.up;
@@ -108,15 +108,13 @@ namespace UnityEngine
 	public struct Quaternion(N.Quaternion q)
 	{
 		internal N.Quaternion q = q;
-		const float degree = MathF.PI / 180;
-		public static Quaternion Euler(float x, float y, float z) => new(N.Quaternion.CreateFromYawPitchRoll(y * degree, x * degree, z * degree));
 		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 
 		// Up along z when upwards lies on forward's line.
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
 			if (forward.n == N.Vector3.Zero)
-				return Euler(0, 0, 0);
+				return new(N.Quaternion.Identity);
 			var up = N.Vector3.Cross(upwards.n, forward.n) == N.Vector3.Zero ? N.Vector3.UnitZ : upwards.n;
 			return new(N.Quaternion.CreateFromRotationMatrix(N.Matrix4x4.CreateWorld(N.Vector3.Zero, -forward.n, up)));
 		}
