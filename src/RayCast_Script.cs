@@ -56,7 +56,7 @@ public class RayCast_Script : MonoBehaviour
 
     public void Onclick_Fire()
     {
-		GameObject p = Instantiate(bullet, new Vector3 (transform.position.x , transform.position.y , transform.position.z), transform.rotation);
+		GameObject p = Instantiate(bullet, transform.position, transform.rotation);
 
 		p.GetComponent<Rigidbody> ().AddForce (transform.TransformDirection (Vector3.forward) * 3000);
 		p.AddComponent<AudioSource> ().PlayOneShot (bullet_fire);
